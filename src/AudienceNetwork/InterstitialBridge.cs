@@ -1,0 +1,13 @@
+using System.Collections.Concurrent;
+using UnityEngine;
+
+namespace AudienceNetwork
+{
+	public delegate void FBInterstitialAdBridgeCallback ();
+
+	public delegate void FBInterstitialAdBridgeErrorCallback (string error);
+
+	internal delegate void FBInterstitialAdBridgeErrorExternalCallback (int uniqueId, string error);
+
+	internal delegate void FBInterstitialAdBridgeExternalCallback (int uniqueId);
+}

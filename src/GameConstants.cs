@@ -1,0 +1,85 @@
+public enum INPUTACTION
+{
+	NONE,
+	PUNCH,
+	KICK,
+	JUMP,
+	DEFEND,
+	WEAPONATTACK
+}
+
+public enum DIRECTION
+{
+	Right = -1,
+	Left = 1,
+	Up = 2,
+	Down = -2
+}
+public enum UNITSTATE
+{
+	IDLE,
+	WALK,
+	JUMPING,
+	LAND,
+	JUMPKICK,
+	PUNCH,
+	KICK,
+	ATTACK,
+	DEFEND,
+	HIT,
+	DEATH,
+	THROW,
+	PICKUPITEM,
+	KNOCKDOWN,
+	KNOCKDOWNGROUNDED,
+	GROUNDPUNCH,
+	GROUNDKICK,
+	GROUNDHIT,
+	STANDUP,
+	USEWEAPON
+}
+
+public enum INPUTTYPE
+{
+	KEYBOARD,
+	JOYPAD=5,
+	TOUCHSCREEN=10
+}
+
+public enum DEGENERATETYPE
+{
+	DEGENERATEONUSE,
+	DEGENERATEONHIT
+}
+
+public enum RANGE
+{
+	ATTACKRANGE,
+	CLOSERANGE,
+	MIDRANGE,
+	FARRANGE
+}
+
+
+public enum ENEMYTACTIC
+{
+	ENGAGE,
+	KEEPCLOSEDISTANCE,
+	KEEPMEDIUMDISTANCE,
+	KEEPFARDISTANCE,
+	STANDSTILL
+}
+
+
+
+public enum AttackType
+{
+	Default=0,
+	SoftPunch=10,
+	MediumPunch=20,
+	KnockDown=30,
+	SoftKick=40,
+	HardKick=50,
+	SpecialMove=60,
+	DeathBlow=70
+}

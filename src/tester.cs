@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class tester : MonoBehaviour {
+
+	private int health;
+
+	public GameObject health_bar_obj;
+
+	void Start () {
+		StartCoroutine ("first_time");
+	}
+
+	IEnumerator first_time(){
+		yield return new WaitForSeconds (2f);
+		health = 70;
+		health_bar_obj.SendMessage ("change_health", health);
+		print ("called 1");
+		yield return new WaitForSeconds (3f);
+		health = 35;
+		health_bar_obj.SendMessage ("change_health", health);
+		print ("called 2");
+		yield return new WaitForSeconds (5f);
+		health = 0;
+		health_bar_obj.SendMessage ("change_health", health);
+		print ("called 3");
+	}
+}
