@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A component of the level's player; waving_anim.game_end switches it off when the level is won.
+/// </summary>
+public class PlayerMovement : MonoBehaviour {
+}
