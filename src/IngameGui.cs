@@ -83,6 +83,7 @@ public class IngameGui : MonoBehaviour
         {
             loading_panel.SetActive(true);
             loading_panel.SendMessage("start_loading", "main_menu");
+            return;
         }
         game_data.Instance.level_no =level_no;
         loading_panel.SetActive(true);
@@ -255,7 +256,7 @@ public class IngameGui : MonoBehaviour
         if (game_ended_bool)
             return;
 
-        string text = Mathf.Floor(time_remain / 60).ToString("00") + ":" + (time_remain % 60).ToString("00");
+        string text = Mathf.Floor(time_remain / 60).ToString("00") + ":" + (Mathf.FloorToInt(time_remain) % 60).ToString("00");
 
         time_remain_text.text = text;
         time_taken_to_com_level = time_remain;

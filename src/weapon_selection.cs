@@ -147,7 +147,7 @@ public class weapon_selection : MonoBehaviour {
 		charac_env.make_charater_on (current_weapon);
 	}
 	public void make_character_disable(){
-		charac_env.make_charater_on (current_weapon);
+		charac_env.make_allcharater_off ();
 	}
 
 }
