@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,14 +23,14 @@ public class test_scene_tests : game_test {
 		float lowest = 0, highest = 0;
 		for (int i = 0; i < 30; i++) {
 			run ("wait 0.1");
-			lowest = Mathf.Min (lowest, find ("vibrator").transform.position.x);
-			highest = Mathf.Min (-highest, -find ("vibrator").transform.position.x) * -1;
+			lowest = Math.Min (lowest, find ("vibrator").transform.position.x);
+			highest = Math.Max (highest, find ("vibrator").transform.position.x);
 		}
 		Assert.Equal (-3f, lowest, 3);
 		Assert.Equal (3f, highest, 3);
 		run ("wait 2");
 		Assert.Equal (0.35f, find ("health_bar_fg").transform.localScale.x, 3);
-		Assert.Equal (new[] { -1.39f, -0.39f }, System.Linq.Enumerable.ToArray (System.Linq.Enumerable.Select (System.Linq.Enumerable.Where (EngineHost.Objects, o => o.name == "cube(Clone)"), o => o.transform.position.y)));
+		Assert.Equal (new[] { -1.39f, -0.39f }, EngineHost.Objects.Where (o => o.name == "cube(Clone)").Select (o => o.transform.position.y));
 		run ("wait 5");
 		Assert.Equal (0f, find ("health_bar_fg").transform.localScale.x, 3);
 	}
