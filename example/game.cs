@@ -27,9 +27,11 @@ public static class game {
 			return;
 		if (words [0] == "click" && words.Length >= 3)
 			click (words [1], words [2], words.Length > 3 ? string.Join (" ", words.Skip (3)) : null);
-		else if (words [0] == "wait" && words.Length == 2)
-			for (int i = 1; i < Math.Round (float.Parse (words [1]) / frame_time); i++)
+		else if (words [0] == "wait" && words.Length == 2) {
+			double frames = Math.Round (float.Parse (words [1]) / frame_time);
+			for (int i = 1; i < frames; i++)
 				EngineHost.RunFrame (frame_time);
+		}
 		else if (words [0] == "show")
 			foreach (GameObject root in EngineHost.Objects.Where (o => o.transform.parent == null && o.activeSelf))
 				show (root, "");

@@ -21,7 +21,7 @@ public static class scenes {
 	}
 
 	static GameObject ui (string name, GameObject parent = null, bool active = true) {
-		GameObject go = new GameObject (name, typeof(RectTransform)) { tag = "Untagged" };
+		GameObject go = new GameObject (name, typeof(RectTransform));
 		go.transform.SetParent (parent?.transform, false);
 		go.SetActive (active);
 		return go;

@@ -4,7 +4,6 @@
 // small public entry through which the host (the example, the tests) registers the scenes that it
 // builds in code, loads the first one and runs frames.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
