@@ -140,28 +140,21 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
+		// The scripts destroy whole objects only: the object goes with its children and components.
 		static void destroy_now(Object obj)
 		{
-			if (obj.destroyed)
+			GameObject go = (GameObject)obj;
+			if (go.destroyed)
 				return;
-			if (obj is GameObject go)
-			{
-				foreach (Transform child in go.transform.children.ToList())
-					destroy_now(child.gameObject);
-				go.active_self = false;
-				refresh(go);
-				go.transform.parent?.children.Remove(go.transform);
-				objects.Remove(go);
-				foreach (Component c in go.components)
-					c.destroyed = true;
-			}
-			else if (obj is Component c)
-			{
-				c.gameObject.components.Remove(c);
-				if (c is MonoBehaviour b && b.live)
-					call(b, "OnDisable");
-			}
-			obj.destroyed = true;
+			foreach (Transform child in go.transform.children.ToList())
+				destroy_now(child.gameObject);
+			go.active_self = false;
+			refresh(go);
+			go.transform.parent?.children.Remove(go.transform);
+			objects.Remove(go);
+			foreach (Component c in go.components)
+				c.destroyed = true;
+			go.destroyed = true;
 			coroutines.RemoveAll(c => c.owner.destroyed);
 			invokes.RemoveAll(i => i.owner.destroyed);
 		}

@@ -108,8 +108,8 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-		public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
-		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault(c => !(c as Component).destroyed);
+		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
 		public T GetComponentInChildren<T>()
