@@ -120,6 +120,7 @@ public static class scenes {
 			sprite_switch sprites = image (button, settings).gameObject.AddComponent<sprite_switch> ();
 			sprites.image_1 = new Sprite { name = button + "_on" };
 			sprites.image_2 = new Sprite { name = button + "_off" };
+			sprites.is_sound_btn = button == "sound_btn";
 		}
 
 		GameObject rate_us = ui ("rate_us_panel", canvas, false);

@@ -87,6 +87,7 @@ public class popup_scaling : MonoBehaviour {
 	public bool QuickSlideOnEnable = true;
 	public Vector3 quickSlideDistance = new Vector3(-200f, 0f, 0f);
     private bool first_time = true;
+	private bool sound_depended_at_start;
 	public float instantiate_z_pos = -22f;
 
 	// Use this for initialization
@@ -108,7 +109,7 @@ public class popup_scaling : MonoBehaviour {
             {
                 transform.localScale = new Vector3(initial_scale_factor, initial_scale_factor, initial_scale_factor);
                 incrementStep = 0f;
-
+                is_sound_depended = sound_depended_at_start;
 
                 if (is_sound_depended)
                 {
@@ -125,6 +126,7 @@ public class popup_scaling : MonoBehaviour {
 	
 	void Start () {
         first_time = false;
+		sound_depended_at_start = is_sound_depended;
 		once = false;
 		if(next_obj.Length > 0)
 		{
@@ -228,6 +230,7 @@ public class popup_scaling_disable : MonoBehaviour {
 	public bool QuickSlideOnEnable = true;
 	public Vector3 quickSlideDistance = new Vector3(-200f, 0f, 0f);
     private bool first_time = true;
+	private bool end_effect_once;
 	public float instantiate_x_pos = -22f;
 	public float instantiate_y_pos = -22f;
 	public float instantiate_z_pos = -22f;
@@ -237,6 +240,7 @@ public class popup_scaling_disable : MonoBehaviour {
 		if (!first_time) {
 
 			once = false;
+			end_effect_once = false;
 			if(next_obj.Length > 0)
 			{
 				foreach(GameObject obj in next_obj)
@@ -327,9 +331,9 @@ public class popup_scaling_disable : MonoBehaviour {
 				transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(final_scale_factor, final_scale_factor, final_scale_factor), curve.Evaluate(incrementStep));
 				incrementStep += Time.deltaTime/sound_time;
 
-				if(incrementStep >= 0.3f && !once)
+				if(incrementStep >= 0.3f && !end_effect_once)
 				{
-					once = true;
+					end_effect_once = true;
 				    if(sound_end_effect != null)
 					Instantiate(sound_end_effect,new Vector3(instantiate_x_pos, instantiate_y_pos, instantiate_z_pos),Quaternion.identity);
 				}
@@ -902,8 +906,10 @@ public class more_games : MonoBehaviour {
 	public GameObject[] games_panels;
 
 	static int counter = 0;
+	bool first_time = true;
 	// Use this for initialization
 	void Start () {
+		first_time = false;
 		if(counter>=games_panels.Length)counter = 0;
 		disbable_all_games_panels();
 		games_panels[counter].SetActive(true);
@@ -917,6 +923,7 @@ public class more_games : MonoBehaviour {
 
 	void OnEnable()
 	{
+		if(first_time)return;
 		if(counter>=games_panels.Length)counter = 0;
 		disbable_all_games_panels();
 		games_panels[counter].SetActive(true);

@@ -5,6 +5,7 @@ public class sprite_switch : MonoBehaviour {
 
 	public Sprite image_1;
 	public Sprite image_2;
+	public bool is_sound_btn;
 	Image image_com;
 	SpriteRenderer spriteRenderer;
 	void Start () 
@@ -18,13 +19,16 @@ public class sprite_switch : MonoBehaviour {
 		{
 			image_com.sprite = image_1;
 		}
-		if (PlayerPrefs.GetString ("Sound") == "yes") 
+		if (is_sound_btn)
 		{
-			image_com.sprite = image_2;
-		}
-		else 
-		{
-			image_com.sprite = image_1;
+			if (PlayerPrefs.GetString ("Sound") == "yes") 
+			{
+				image_com.sprite = image_2;
+			}
+			else 
+			{
+				image_com.sprite = image_1;
+			}
 		}
 	}
 	

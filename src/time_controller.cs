@@ -17,7 +17,7 @@ public class time_controller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (GameManager.is_game_ended || Time.timeScale == 0)
+		if (GameManager.is_game_ended || Time.timeScale == 0 || gui_script == null)
 			return;
 		
 		gui_script.time_remain = init_time;

@@ -16,7 +16,7 @@ public class waving_anim : MonoBehaviour {
 	void Update(){
 		if (win) {
 			cam.fieldOfView = Mathf.Lerp (cam.fieldOfView, 9, 1*Time.deltaTime);
-			if (cam.fieldOfView == 20) {
+			if (cam.fieldOfView <= 20) {
 				win = false;
 			}
 		}

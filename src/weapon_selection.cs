@@ -35,8 +35,8 @@ public class weapon_selection : MonoBehaviour {
 		int charac_no = game_data.Instance.get_ist_character_no ();
 
 		for (int i = 1; i < guns.Length; i++) {
-			if (i == charac_no) {
-				if (charac_no < guns.Length) {
+			if (i == charac_no || (i == 1 && (charac_no < 1 || charac_no >= guns.Length))) {
+				if (i == charac_no) {
 					guns [charac_no].SetActive (true);
 					charac_env.make_charater_on (charac_no);
 				} else {

@@ -116,6 +116,11 @@ public class main_menu_tests : game_test {
 		Assert.Equal ("sound_btn_off", find ("sound_btn").GetComponent<Image> ().sprite.name);
 		Assert.False (find ("music").GetComponent<AudioSource> ().mute);
 		Assert.True (find ("sound").GetComponent<AudioSource> ().mute);
+		EngineHost.Reset ();
+		start ();
+		run ("click Canvas setting_btn_pressed");
+		Assert.Equal ("music_btn_on", find ("music_btn").GetComponent<Image> ().sprite.name);
+		Assert.Equal ("sound_btn_off", find ("sound_btn").GetComponent<Image> ().sprite.name);
 	}
 
 	[Fact]

@@ -29,6 +29,11 @@ public class rule_tests : game_test {
 		Assert.True (shown ("gun_2") && shown ("character_2"));
 		run ("click character_2 run_away_previous 1", "click character_1 run_away_previous 7");
 		Assert.True (shown ("gun_1") && shown ("character_1"));
+		PlayerPrefs.SetInt ("character_sel_1", 0);
+		run ("click Weapon_Selection back_pressed", "click Canvas level_btn_pressed 1");
+		Assert.True (shown ("gun_1") && shown ("character_1"));
+		run ("click Weapon_Selection next_weapon_btn_click");
+		Assert.True (shown ("gun_2") && shown ("character_2"));
 	}
 
 	[Fact]
