@@ -21,14 +21,7 @@ public class sprite_switch : MonoBehaviour {
 		}
 		if (is_sound_btn)
 		{
-			if (PlayerPrefs.GetString ("Sound") == "yes") 
-			{
-				image_com.sprite = image_2;
-			}
-			else 
-			{
-				image_com.sprite = image_1;
-			}
+			sprite_swap2 ();
 		}
 	}
 	
