@@ -30,7 +30,7 @@ public class IngameGui : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-        game_manager_script = GameObject.FindGameObjectWithTag("Ingamegui").GetComponent<GameManager>() as GameManager;
+        game_manager_script = GameObject.FindGameObjectWithTag("Ingamegui").GetComponent<GameManager>();
         level_no=game_data.Instance.level_no;
         game_ended_bool=false;
         total_coins=PlayerPrefs.GetInt("total_coins");
@@ -128,8 +128,7 @@ public class IngameGui : MonoBehaviour
         show_ads();
         total_coins = PlayerPrefs.GetInt("total_coins");
        enemies_killed = GameManager.total_enemies_killed;
-        float time_ = time_remain;
-        float temp = time_ / 10;
+        float temp = time_remain / 10;
         int marks;
         if (enemies_killed >= temp)
         {
@@ -143,12 +142,12 @@ public class IngameGui : MonoBehaviour
 
         if (game_status)
         {
-            int jkl = game_data.Instance.get_level_no();
-            if (level_no >= jkl)
+            int levels_unlocked = game_data.Instance.get_level_no();
+            if (level_no >= levels_unlocked)
             {
                 level_coins = 15 + level_no * 5;
-                jkl++;
-                game_data.Instance.set_level_no(jkl);
+                levels_unlocked++;
+                game_data.Instance.set_level_no(levels_unlocked);
             }
             total_coins = total_coins + level_coins;
             PlayerPrefs.SetInt("total_coins", total_coins);
