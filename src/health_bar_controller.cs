@@ -17,7 +17,7 @@ public class health_bar_controller : MonoBehaviour {
 		float potential_fillamount = (float)health_value / 100;
 		potential_fillamount = Mathf.Clamp01 (potential_fillamount);
 
-		float fg_bar_lerp_x = (1 - (float)potential_fillamount);
+		float fg_bar_lerp_x = (1 - potential_fillamount);
 		fg_bar_lerp_x += (fg_bar_lerp_x * 0.5f);
 		fg_bar_lerp_x *= -1;
 		fg_object.transform.localScale= new Vector3 (potential_fillamount, 1, 1);

@@ -48,7 +48,7 @@ public class inventory : MonoBehaviour {
 
 	public void fill_bar(){
 		int current_value = PlayerPrefs.GetInt (weapon_name);
-		bar_image.fillAmount =((float)current_value) * (1.0f / 5.0f);
+		bar_image.fillAmount =current_value * (1.0f / 5.0f);
 		if (current_value < final_value) {
 			upgrade_btn.SetActive (true);
 			current_value++;
