@@ -19,15 +19,11 @@ public class game_data : Singleton<game_data> {
 	}
 
 	public int get_ist_character_no(){
-		int character_no = 1;
-
 		if (!PlayerPrefs.HasKey ("character_sel_1")) {
 			PlayerPrefs.SetInt ("character_sel_1",1);
 		}
 
-		character_no = PlayerPrefs.GetInt ("character_sel_1");
-
-		return character_no;
+		return PlayerPrefs.GetInt ("character_sel_1");
 	}
 	public void set_ist_character_no(int character_number){
 		PlayerPrefs.SetInt ("character_sel_1",character_number);
@@ -38,11 +34,9 @@ public class game_data : Singleton<game_data> {
 	}
 
 	public int get_level_no(){
-		int level_no=1;
 		if (!PlayerPrefs.HasKey ("levels_unlocked")) {
 			PlayerPrefs.SetInt ("levels_unlocked", 1);
 		}
-		level_no=PlayerPrefs.GetInt ("levels_unlocked");
-		return level_no;
+		return PlayerPrefs.GetInt ("levels_unlocked");
 	}
 }
