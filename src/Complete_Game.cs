@@ -993,9 +993,9 @@ public class nec_selection : MonoBehaviour {
 	void show_val()
 	{
 		
-		show_values[] test = FindObjectsOfType(typeof(show_values)) as show_values[];
+		show_values[] all_show_values = FindObjectsOfType(typeof(show_values)) as show_values[];
 		
-		foreach(show_values obj  in test)
+		foreach(show_values obj  in all_show_values)
 		{
 			obj.show();
 		}
